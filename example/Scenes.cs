@@ -69,7 +69,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Two players, each with a floor of three nested rooms; rooms are 10 apart along z.
+    /// Two players, each with a floor of three nested rooms, 10 apart along z. Each room's exit
+    /// (Door_Col) is open ground to the next room; its door trigger stands on its east wall.
     /// </summary>
     static void Ship()
     {
@@ -105,12 +106,12 @@ public static class Scenes
             {
                 room = Make("Room", room, 0, 0, r == 0 ? 0 : 10);
                 Hazard("Breach", "Breach", room, 0, -3);
-                Hazard("Wires", "Wire", room, -3, 0);
-                Hazard("Fire", "Fire", room, 3, 0);
+                Hazard("Wires", "Wire", room, -3, 3);
+                Hazard("Fire", "Fire", room, 3, 3);
                 Make("Door_Col", room, 0, 0, 5);
-                GameObject door = Make("Door", room, 0, 0, 5);
+                GameObject door = Make("Door", room, 6, 0, 0);
                 door.tag = "Door";
-                Box(door, 4, 2, 1, true);
+                Box(door, 1, 2, 4, true);
                 door.AddComponent<Door_handler>();
             }
 
@@ -166,7 +167,7 @@ public static class Scenes
         display.ButtonSprites = new[] { Named<Sprite>("ButtonA"), Named<Sprite>("ButtonB"), Named<Sprite>("ButtonC") };
         display.ButtonImage = Make("ButtonImage", displayer).AddComponent<Image>();
 
-        GameObject fireObject = Make("Fire", root, 0, 0, 10);
+        GameObject fireObject = Make("FireSystem", root, 0, 0, 10);
         FireControllerScript fire = fireObject.AddComponent<FireControllerScript>();
         fire.PositioningType = FireControllerScript.PositioningTypeEnum.Discrete;
         fire.ValidParticleSystemPositions = new[] { new Vector3(-4, 0, 0), new Vector3(0, 2, 0), new Vector3(4, 0, 0) };
@@ -210,7 +211,7 @@ public static class Scenes
         {
             Puzzle("PuzzleA", new[] { -2f, 0, 0, 0, 2, 0 }),
             Puzzle("PuzzleB", new[] { -3f, 0, -1, 0, 1, 0, 3, 0 }),
-            Puzzle("PuzzleC", new[] { -2f, 0.5f, 0, -0.5f, 2, 0.5f })
+            Puzzle("PuzzleC", new[] { -2f, 0.8f, 0, -0.8f, 2, 0.8f })
         };
         return root;
     }
@@ -225,7 +226,7 @@ public static class Scenes
         {
             GameObject point = Make("WeldPoint" + (i / 2 + 1), puzzle, welds[i], welds[i + 1], 0);
             point.tag = "weldPoint";
-            Box(point, 0.5f, true);
+            Box(point, 1, true);
             point.AddComponent<DecalWaypoint>();
         }
         GameObject seam = Make("Seam", puzzle);

@@ -103,15 +103,7 @@ public class Character_handler : MonoBehaviour
         }
 
 
-        if (GameObject.Find("GameHandler").GetComponent<Game_Handler>().turnTimer <= 0)
-        {
-            EndTurn();            
-        }
-
-        if(ActionPoints == 0)
-        {
-            EndTurn();
-        }
+        // The turn timer and spent AP end turns through TurnTimer and CheckAP.
 
         // Refreshed every frame so the hazard lookups use the current turn's player number.
         turnNum = gameSettings.GetComponent<Game_Handler>().turnNumber;
@@ -124,7 +116,7 @@ public class Character_handler : MonoBehaviour
 
             if(Input.GetButtonUp("c1s"))
             {
-                EndTurn();
+                StartCoroutine("EndTurn");
             }
 
             // Dead zone of 0.1 on each axis. Inside it the character stops and the walk animation
@@ -642,6 +634,9 @@ public class Character_handler : MonoBehaviour
     private IEnumerator EndTurn()
     {
         Debug.Log("EndTurn");
+        // A turn ends once: its timer and any wait for an action end with it.
+        StopCoroutine("TurnTimer");
+        StopCoroutine("WaitForPlayerAction");
 
         Settings settings = GameObject.Find("Settings").GetComponent<Settings>();
 

@@ -13,6 +13,8 @@ public class Controller : MiniGame
         _minigameState = STATE.PLAYING;
         // Int Random.Range excludes 3, so only puzzles 0 to 2 can be chosen.
         GameObject go = Instantiate(puzzles[Random.Range(0, 3)], transform.position, Quaternion.identity) as GameObject;
+        // The puzzle goes with the game when the game is removed.
+        go.transform.parent = transform;
 	}
 	
 	// Update is called once per frame

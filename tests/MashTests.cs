@@ -21,7 +21,7 @@ public class MashTests
         Play.Get<EaseLookAtFireController>("Extinguisher").RotateToFireController();
         Play.Steps("31");
         Transform nozzle = Play.Find("Extinguisher").transform;
-        Vector3 toFire = (Play.Get<FireControllerScript>("Fire").GetCurrentParticlePosition() - nozzle.position).normalized;
+        Vector3 toFire = (Play.Get<FireControllerScript>("FireSystem").GetCurrentParticlePosition() - nozzle.position).normalized;
         Assert.True(Vector3.Distance(toFire, nozzle.forward) < 1e-4f);
     }
 }
