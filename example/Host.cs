@@ -93,6 +93,11 @@ public static class Host
             {
                 screen.Append(" image " + (image.sprite == null ? "-" : image.sprite.name) + " " + image.color + " scale " + go.transform.localScale);
             }
+            AudioSource sound = go.GetComponent<AudioSource>();
+            if (sound != null)
+            {
+                screen.Append(" sound " + (sound.clip == null ? "-" : sound.clip.name) + (sound.isPlaying ? " playing" : "") + (sound.loop ? " looped" : "") + " one-shots " + sound.oneShots);
+            }
             if (slider != null && slider.enabled)
             {
                 screen.Append(" slider " + slider.value.ToString("F2", CultureInfo.InvariantCulture));

@@ -3,6 +3,7 @@ using UnityEngine;
 public class BoomAudio : MonoBehaviour {
 	public float timer;
 	public AudioClip Boom;
+	public bool boomed;
 
 	// Use this for initialization
 	void Start () {
@@ -14,7 +15,11 @@ public class BoomAudio : MonoBehaviour {
 		// Accumulates elapsed seconds; nothing in this class resets it.
 		timer += Time.deltaTime;
 
-		if(timer >= 6.75)
+		// boomed guards the boom, as exploded guards Endgame's explosion, so it plays once.
+		if(timer >= 6.75 && !boomed)
+		{
 			audio.PlayOneShot(Boom);
+			boomed = true;
+		}
 	}
 }
