@@ -63,8 +63,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public GameObject() : this("New Game Object") { }
-
         public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
         internal bool inScene { get { return !destroyed && !transform.root.gameObject.asset; } }
@@ -104,11 +102,7 @@ namespace UnityEngine
                 .SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
         }
 
-        public void SendMessage(string methodName) { foreach (Component c in components.ToArray()) Engine.Send(c, methodName); }
-
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-
-        public bool CompareTag(string value) { return tag == value; }
 
         public static GameObject Find(string name) { return Engine.Scene().FirstOrDefault(g => g.name == name); }
 
@@ -249,7 +243,5 @@ namespace UnityEngine
         public Transform Find(string name) { return children.FirstOrDefault(c => c.name == name); }
 
         public Transform FindChild(string name) { return Find(name); }
-
-        public int childCount { get { return children.Count; } }
     }
 }
