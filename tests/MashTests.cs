@@ -25,12 +25,6 @@ public class MashTests
         Assert.True(Vector3.Distance(toFire, nozzle.forward) < 1e-4f);
     }
 
-    static string ShownButton(ButtonMasherController game)
-    {
-        Sprite shown = Play.Get<Image>("ButtonImage").sprite;
-        return game.ButtonNames[System.Array.IndexOf(Play.Get<ButtonDisplay>("ButtonDisplayer").ButtonSprites, shown)];
-    }
-
     [Fact]
     public void MashingPutsOutEachFireUntilWon()
     {
@@ -39,7 +33,7 @@ public class MashTests
         ButtonMasherController game = Play.Get<ButtonMasherController>("MashingMiniGame");
         FireControllerScript fire = Play.Get<FireControllerScript>("FireSystem");
         ParticleSystem[] flames = fire.GetComponentsInChildren<ParticleSystem>();
-        Play.Steps("1 " + ShownButton(game) + "=1");
+        Play.Steps("1 " + Play.ShownButton(game) + "=1");
         Assert.Equal(0.25f, Play.Get<Slider>("MashBar").value);
         Assert.Equal(250, Play.Get<ParticleSystem>("Foam").emissionRate);
         Assert.Equal(1.5f, Play.Get<AudioSource>("Extinguisher").pitch);
@@ -55,7 +49,7 @@ public class MashTests
         Vector3 at = fire.GetCurrentParticlePosition();
         while (game.GetState() == MiniGame.STATE.PLAYING)
         {
-            Play.Steps("1 " + ShownButton(game) + "=1");
+            Play.Steps("1 " + Play.ShownButton(game) + "=1");
             moves += at == fire.GetCurrentParticlePosition() ? 0 : 1;
             at = fire.GetCurrentParticlePosition();
             if (game.GetState() == MiniGame.STATE.PLAYING)
@@ -81,7 +75,7 @@ public class MashTests
         ButtonMasherController game = Play.Get<ButtonMasherController>("MashingMiniGame");
         foreach (string button in game.ButtonNames)
         {
-            if (button != ShownButton(game))
+            if (button != Play.ShownButton(game))
             {
                 Play.Steps("1 " + button + "=1", "1");
             }

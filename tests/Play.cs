@@ -33,6 +33,15 @@ public static class Play
         return Find(name).GetComponent<T>();
     }
 
+    /// <summary>
+    /// The mashing game's button whose sprite is shown.
+    /// </summary>
+    public static string ShownButton(ButtonMasherController game)
+    {
+        Sprite shown = Get<UnityEngine.UI.Image>("ButtonImage").sprite;
+        return game.ButtonNames[System.Array.IndexOf(Get<ButtonDisplay>("ButtonDisplayer").ButtonSprites, shown)];
+    }
+
     public static int Logged(string line)
     {
         return Engine.Log.Count(l => l == line);

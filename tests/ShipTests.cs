@@ -87,9 +87,7 @@ public class ShipTests
         ButtonMasherController game = Play.Get<ButtonMasherController>("FireGame");
         while (game.GetState() == MiniGame.STATE.PLAYING)
         {
-            Sprite shown = Play.Get<UnityEngine.UI.Image>("ButtonImage").sprite;
-            string button = game.ButtonNames[System.Array.IndexOf(Play.Get<ButtonDisplay>("ButtonDisplayer").ButtonSprites, shown)];
-            Play.Steps("1 " + button + "=1", "1");
+            Play.Steps("1 " + Play.ShownButton(game) + "=1", "1");
         }
         Play.Steps("3");
         Assert.Null(GameObject.Find("FireGame"));
