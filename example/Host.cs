@@ -61,7 +61,7 @@ public static class Host
 
     /// <summary>
     /// The renderer's stand-in: the last frame's GUI labels, the enabled cameras, and each active
-    /// object with its position, angles and enabled UI.
+    /// object with its position, angles, enabled UI, sound and particles.
     /// </summary>
     public static string Look()
     {
@@ -97,6 +97,11 @@ public static class Host
             if (sound != null)
             {
                 screen.Append(" sound " + (sound.clip == null ? "-" : sound.clip.name) + (sound.isPlaying ? " playing" : "") + (sound.loop ? " looped" : "") + " one-shots " + sound.oneShots);
+            }
+            ParticleSystem particles = go.GetComponent<ParticleSystem>();
+            if (particles != null)
+            {
+                screen.Append(string.Format(CultureInfo.InvariantCulture, " particles{0}{1} rate {2} speed {3}", particles.enableEmission ? " emitting" : "", particles.isPlaying ? " playing" : "", particles.emissionRate, particles.startSpeed));
             }
             if (slider != null && slider.enabled)
             {

@@ -148,6 +148,8 @@ public static class Scenes
         game.MashStep = 0.25f;
         game.TimeLimit = 10;
         game.FireCount = 3;
+        game.FireEmissionRate = 30;
+        game.FireStartSpeed = 5;
 
         GameObject hudObject = Make("HUD", root);
         HudScript hud = hudObject.AddComponent<HudScript>();

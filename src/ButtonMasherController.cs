@@ -15,6 +15,11 @@ public class ButtonMasherController : MiniGame
     public float MashStep = 0.25f;
     public float TimeLimit = 10f;
     public int FireCount = 3;
+    /// <summary>
+    /// The rate and start speed a fire's flame burns at when the fire moves to it.
+    /// </summary>
+    public float FireEmissionRate = 30f;
+    public float FireStartSpeed = 5f;
 
     private HudScript _hud;
     private ButtonDisplay _buttonDisplay;
@@ -80,6 +85,8 @@ public class ButtonMasherController : MiniGame
         if (_firesLeft > 0)
         {
             _fire.ActivateOtherSystemAtRandomPositionAndAngle();
+            _fire.SetEmissionRate(FireEmissionRate);
+            _fire.SetStartSpeed(FireStartSpeed);
             _nozzle.RotateToFireController();
             _hud.MashBar.value = 0;
             ShowRandomButton();

@@ -49,6 +49,7 @@ public class MashTests
         Vector3 at = fire.GetCurrentParticlePosition();
         while (game.GetState() == MiniGame.STATE.PLAYING)
         {
+            Assert.Contains(flames, f => f.enableEmission && f.emissionRate > 0 && f.transform.position == fire.GetCurrentParticlePosition());
             Play.Steps("1 " + Play.ShownButton(game) + "=1");
             moves += at == fire.GetCurrentParticlePosition() ? 0 : 1;
             at = fire.GetCurrentParticlePosition();
@@ -61,7 +62,7 @@ public class MashTests
         Assert.Equal(game.FireCount - 1, moves);
         Assert.True(yes.enabled);
         Assert.False(display.interactable);
-        Assert.All(flames, f => Assert.False(f.enableEmission || f.audio.isPlaying));
+        Assert.All(flames, f => Assert.True(f.emissionRate < game.FireEmissionRate));
         Play.Steps("1");
         Assert.Null(GameObject.Find("MashingMiniGame"));
         Assert.Equal(1, Play.Logged("MinigameCurrentState: WON"));
