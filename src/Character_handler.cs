@@ -56,6 +56,9 @@ public class Character_handler : MonoBehaviour
     private GameObject actionTarget;
     private int max_ap;
     private int old_max_ap;
+    // The running mini-game's name and camera, kept for TurnTimer.
+    private string gamename;
+    private Camera cam;
 
 
     // Use this for initialization
@@ -285,8 +288,8 @@ public class Character_handler : MonoBehaviour
     public IEnumerator TurnTimer()
     {
         // Resets the shared timer to timeOut and counts it down by frame time. At zero it stops
-        // every coroutine on this component, including a running mini-game wait, and then ends the
-        // turn.
+        // every coroutine on this component, including a running mini-game wait, removes that
+        // mini-game, and then ends the turn.
         Debug.Log("Timer");
         Game_Handler handler = GameObject.Find("GameHandler").GetComponent<Game_Handler>();
         handler.turnTimer = handler.timeOut;
@@ -297,6 +300,14 @@ public class Character_handler : MonoBehaviour
         }
         Debug.Log("EndTimer");
         StopAllCoroutines();
+        // A mini-game still on screen goes as a lost one does, without the penalty.
+        if (cam != null && cam.enabled)
+        {
+            Destroy(GameObject.Find(gamename));
+            cam.enabled = false;
+            GameObject.Find("Main Camera").GetComponent<Camera>().enabled = true;
+            EnablePlayerControls();
+        }
         StartCoroutine("EndTurn"); //Turn Ends
     }
 
@@ -471,8 +482,6 @@ public class Character_handler : MonoBehaviour
     private IEnumerator PlayPuzzle(ACTION action)
     {
         MiniGame game = null;
-        string gamename = string.Empty;
-        Camera cam = null;
         switch (action)
         {
             case (ACTION.WIRES):

@@ -108,6 +108,21 @@ public class ShipTests
     }
 
     [Fact]
+    public void TimerCuttingAMiniGameShortRemovesItAndEndsTheTurnOnce()
+    {
+        Play.Scene("ship");
+        Play.Steps("2", "140 " + North, "1", "1 c1i=1", "1");
+        Assert.True(Play.Get<Camera>("BreachCam").enabled);
+        Play.Steps("1700", "200");
+        Assert.Equal(2, Game.turnNumber);
+        Assert.Null(GameObject.Find("BreachGame"));
+        Assert.Null(GameObject.Find("Welder"));
+        Assert.False(Play.Get<Camera>("BreachCam").enabled);
+        Assert.True(Play.Get<Camera>("Main Camera").enabled);
+        Assert.Equal(1, Play.Logged("EndTurn"));
+    }
+
+    [Fact]
     public void EndOfTurnDamagesTheShipPerActiveHazardAndPausesBeforeTheNextPlayer()
     {
         Play.Scene("ship");
