@@ -303,10 +303,7 @@ public class Character_handler : MonoBehaviour
         // A mini-game still on screen goes as a lost one does, without the penalty.
         if (cam != null && cam.enabled)
         {
-            Destroy(GameObject.Find(gamename));
-            cam.enabled = false;
-            GameObject.Find("Main Camera").GetComponent<Camera>().enabled = true;
-            EnablePlayerControls();
+            ClosePuzzle();
         }
         StartCoroutine("EndTurn"); //Turn Ends
     }
@@ -535,29 +532,35 @@ public class Character_handler : MonoBehaviour
         {
             case (MiniGame.STATE.LOST):
                 Debug.Log("LOST");
-                Destroy(GameObject.Find(gamename));
-                cam.enabled = false;
-                GameObject.Find("Main Camera").GetComponent<Camera>().enabled = true;
-                EnablePlayerControls();
+                ClosePuzzle();
                 // A loss ends the turn by way of the penalty.
                 StartCoroutine("ApplyAPPenalty");
                 break;
 
             case (MiniGame.STATE.WON):
                 Debug.Log("WON");
-                Destroy(GameObject.Find(gamename));
-                cam.enabled = false;
-                GameObject.Find("Main Camera").GetComponent<Camera>().enabled = true;
+                ClosePuzzle();
                 // Counted for the health credit in EndTurn. One hazard goes back to the pool to
                 // match the hidden actionTarget.
                 fixed_hazards++;
-                EnablePlayerControls();
                 GameObject.Find("Settings").GetComponent<Settings>().GetHazardManager().ReturnHazardToPool(1);
                 actionTarget.SetActive(false);
                 StartCoroutine("RandomiseSideEffects");
                 break;
         }
         yield return null;
+    }
+
+    /// <summary>
+    /// Removes the running mini-game, swaps its camera back for the main camera, and gives the
+    /// player's controls back.
+    /// </summary>
+    private void ClosePuzzle()
+    {
+        Destroy(GameObject.Find(gamename));
+        cam.enabled = false;
+        GameObject.Find("Main Camera").GetComponent<Camera>().enabled = true;
+        EnablePlayerControls();
     }
 
     
