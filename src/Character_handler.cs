@@ -127,8 +127,8 @@ public class Character_handler : MonoBehaviour
             if (axisx > .1f || axisx < -.1f || axisy < -.1f || axisy > .1f)
             {
                 //for rotation
-                float z = Mathf.Cos(45) * axisx - Mathf.Sin(45) * axisy;
-                float x = Mathf.Sin(45) * axisx + Mathf.Cos(45) * axisy;
+                float z = Mathf.Cos(45 * Mathf.Deg2Rad) * axisx - Mathf.Sin(45 * Mathf.Deg2Rad) * axisy;
+                float x = Mathf.Sin(45 * Mathf.Deg2Rad) * axisx + Mathf.Cos(45 * Mathf.Deg2Rad) * axisy;
                 direction = new Vector3(z, 0, x);
                 transform.LookAt(transform.position + 10 * direction);
     

@@ -51,7 +51,7 @@ public class BreachTests
     public void LeavingTheOuterBlockFromTheShipLosesAndEndsTheTurn()
     {
         Play.Scene("ship");
-        Play.Steps("2", "140 c1x=0.851 c1y=0.525", "1", "1 c1i=1", "1");
+        Play.Steps("2", "140 c1x=0.707 c1y=0.707", "1", "1 c1i=1", "1");
         Assert.True(Play.Get<Camera>("BreachCam").enabled);
         Assert.False(Play.Get<Camera>("Main Camera").enabled);
         ParticleSystem sparks = GameObject.FindGameObjectWithTag("sparksParticles").particleSystem;

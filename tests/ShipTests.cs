@@ -4,7 +4,7 @@ using Xunit;
 
 public class ShipTests
 {
-    const string North = "c1x=0.851 c1y=0.525", East = "c1x=0.525 c1y=-0.851", West = "c1x=-0.525 c1y=0.851";
+    const string North = "c1x=0.707 c1y=0.707", East = "c1x=0.707 c1y=-0.707", West = "c1x=-0.707 c1y=0.707";
 
     static Game_Handler Game { get { return Play.Get<Game_Handler>("GameHandler"); } }
 
@@ -50,6 +50,8 @@ public class ShipTests
         Play.Steps("1 c1x=0.05 c1y=-0.05", "10 c1x=0.05 c1y=-0.05");
         Assert.False(Play.Get<Animation>("Player1").isPlaying);
         Assert.Equal(3f, player.position.z, 1);
+        Play.Steps("1 c1x=1");
+        Assert.Equal(45f, player.eulerAngles.y, 1);
         Play.Steps("1 Escape=1");
         Assert.True(Engine.QuitAsked);
     }
