@@ -162,9 +162,9 @@ public class CameraController : MonoBehaviour
 			{
 				expired += Time.deltaTime;
 				
-				// Elapsed time can go past the duration on the last frame, so the final size can
-				// overshoot initial plus delta slightly.
-				GetCamera().orthographicSize = (float)Tween.Linear(expired, initial, delta, time);
+				// Elapsed time can go past the duration on the last frame; it is clamped to it, so the
+				// final size is initial plus delta.
+				GetCamera().orthographicSize = (float)Tween.Linear(Mathf.Clamp(expired, 0, time), initial, delta, time);
 				yield return null;
 			}
 		}
