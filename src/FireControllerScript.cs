@@ -47,9 +47,7 @@ public void SlowShutDownSystems () {
 /// Takes the index as a parameter so the winding down goes on with that system after _activeSystem
 /// has been switched.
 /// </summary>
-private IEnumerator SlowWindDownSystem (int _activeSystem) {
-	var index = _activeSystem;
-	
+private IEnumerator SlowWindDownSystem (int index) {
 	// Rate drops by 5 each frame, so a rate of 30 needs 6 frames; volume falls to 0.9^6, about
 	// 0.53, before Stop.
 	while (_particleSystems[index].emissionRate > 0) {
@@ -71,8 +69,7 @@ public void ActivateOtherSystemAtRandomPositionAndAngle() {
 	RandomisePositionAndAngle();
 }
 
-private IEnumerator FastWindDownSystem(int _activeSystem) {
-	int index = _activeSystem;
+private IEnumerator FastWindDownSystem(int index) {
 	// Rate drops by 20 each frame, so a rate of 30 stops after 2 frames.
 	while (_particleSystems[index].emissionRate > 0) {
 		_particleSystems[index].audio.volume *= 0.6f;
