@@ -75,13 +75,12 @@ public class HazardManager
         foreach (var fc in FloorControllers)
         {
             var script = fc.GetComponent<FloorController>();
-            foreach (var s in script.GetAllRooms())
+            foreach (var room in script.GetAllRooms())
             {
-                var g = s.transform.FindChild("Breach").gameObject;
-                Hazards.Add(g);
+                Hazards.Add(room.transform.FindChild("Breach").gameObject);
 
-                Hazards.Add(s.transform.FindChild("Wires").gameObject);
-                Hazards.Add(s.transform.FindChild("Fire").gameObject);
+                Hazards.Add(room.transform.FindChild("Wires").gameObject);
+                Hazards.Add(room.transform.FindChild("Fire").gameObject);
 
             }
         }
@@ -109,13 +108,12 @@ public class HazardManager
         var script = FloorControllerObject.GetComponent<FloorController>();
 
         List<GameObject> Hazards = new List<GameObject>();
-        foreach (var s in script.GetAllRooms())
+        foreach (var room in script.GetAllRooms())
         {
-            var g = s.transform.FindChild("Breach").gameObject;
-            Hazards.Add(g);
+            Hazards.Add(room.transform.FindChild("Breach").gameObject);
 
-            Hazards.Add(s.transform.FindChild("Wires").gameObject);
-            Hazards.Add(s.transform.FindChild("Fire").gameObject);
+            Hazards.Add(room.transform.FindChild("Wires").gameObject);
+            Hazards.Add(room.transform.FindChild("Fire").gameObject);
         }
 
         return Hazards;
