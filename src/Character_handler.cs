@@ -404,9 +404,9 @@ public class Character_handler : MonoBehaviour
                 {
                     // Re-filtered on each pass, so no hazard is picked twice. With 3 needed, all
                     // three end up active.
-                    var hazards = Hazards.Where(g => !g.activeInHierarchy).ToList();
-                    int Index = UnityEngine.Random.Range(0, hazards.Count);
-                    hazards[Index].SetActive(true);
+                    var inactiveHazards = Hazards.Where(g => !g.activeInHierarchy).ToList();
+                    int Index = UnityEngine.Random.Range(0, inactiveHazards.Count);
+                    inactiveHazards[Index].SetActive(true);
                 }
 
                 GameObject.Find("Settings").GetComponent<Settings>().GetHazardManager().TakeHazardsFromPool(hazards_needed);
@@ -565,26 +565,23 @@ public class Character_handler : MonoBehaviour
 
     
     /// <summary>
-    /// Toggles up to GetSideEffectsLimit() hazards chosen at random across all floors. XOR with
-    /// true flips each one, so active turns inactive and inactive turns active. Removing each pick
-    /// stops a double toggle. Pool counts are left as they are here. The limit must not exceed the
-    /// number of hazards.
+    /// Toggles up to GetSideEffectsLimit() hazards chosen at random across all floors: active turns
+    /// inactive and inactive turns active. Removing each pick stops a double toggle. Pool counts are
+    /// left as they are here. The limit must not exceed the number of hazards.
     /// </summary>
     private IEnumerator RandomiseSideEffects()
     {
-        bool hazardState = true;
         Debug.Log("RandSideEffect");
         Settings settings = GameObject.Find("Settings").GetComponent<Settings>();
         int numSideEffects = settings.GetSideEffectsLimit();
         List<GameObject> hazards = settings.GetHazardManager().GetAllHazards();
-        List<int> used = new List<int>();
         while (numSideEffects > 0)
         {
             numSideEffects--;
 
             int index = UnityEngine.Random.Range(0, hazards.Count);
             
-            hazards[index].SetActive(hazards[index].activeInHierarchy^hazardState);
+            hazards[index].SetActive(!hazards[index].activeInHierarchy);
            
             hazards.Remove(hazards[index]);
             
