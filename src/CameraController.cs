@@ -151,7 +151,7 @@ public class CameraController : MonoBehaviour
 			// float throws.
 			if (objects.Length != 2)
 			{
-				throw new UnityException(string.Format("Not enough parameters to Zoom, requires 2"));
+				throw new UnityException("Not enough parameters to Zoom, requires 2");
 			}
 			float delta = (float)objects[0];
 			float time = (float)objects[1];
